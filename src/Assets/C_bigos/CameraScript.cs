@@ -7,7 +7,7 @@ public class CameraScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        float screenRatio = (float)Screen.width / (float)Screen.height;
+        float screenRatio = (float)Screen.width / Screen.height;
         float targetRatio = outline.bounds.size.x / outline.bounds.size.y;
 
         if (screenRatio >= targetRatio)
